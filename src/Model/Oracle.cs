@@ -1,0 +1,22 @@
+using System.Data.Common;
+using System.Data.Entity;
+using System.Data.Entity.Core;
+using System.Data.SqlClient;
+
+namespace EvteRex.Model
+{
+    /// <summary>
+    /// Context bound to the "Oracle" connection string entry.
+    /// </summary>
+    public class Oracle : System.Data.Entity.DbContext
+    {
+        public Oracle() : base("name=Oracle")
+        {
+            // The interceptor is registered globally each time a context is constructed, so
+            // registrations accumulate.
+            System.Data.Entity.Infrastructure.Interception.DbInterception.Add(new
+ReplaceSchemaInterceptor("SELRIRO105A"));
+        }
+
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Collections.ObjectModel;
+
+namespace EvteRex
+{
+    public class TComputerType
+    {
+        public TComputerType()
+        {
+            // The collection starts empty, so computers can be attached to a new type before it is
+            // saved.
+            this.TComputer = new System.Collections.ObjectModel.ObservableCollection<TComputer>();
+        }
+
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string Note { get; set; }
+        public Nullable<int> IconId { get; set; }
+        public Nullable<int> Flags { get; set; }
+    
+        public virtual ObservableCollection<TComputer> TComputer { get; set; }
+        public virtual TIcon TIcon { get; set; }
+    }
+}
