@@ -79,9 +79,8 @@ namespace EvteRex.Utils
                 if (fPos != -1)
                 {
                     fPos = fPos + 8;
-                    // Reads a fixed 20 characters after "CHARSET="; throws when fewer remain in
-                    // the text.
-                    string s2 = s1.Substring(fPos, 20);
+                    // Reads up to 20 characters after "CHARSET=", fewer when the text ends sooner.
+                    string s2 = s1.Substring(fPos, Math.Min(20, s1.Length - fPos));
                     int ePos = 0;
                     // The charset name ends at the first double quote, single quote, space or '>',
                     // tried in that order.

@@ -200,7 +200,7 @@ namespace EvteRex.ViewModels.Asset
                     RealProcessId = process.Id
 
                 };
-                Db.TAssetProcess.Add(process);
+                Db.TAttribute.Add(attribute);
             }
             Db.SaveChanges();
         }
