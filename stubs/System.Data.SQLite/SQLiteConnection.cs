@@ -35,7 +35,6 @@ namespace System.Data.SQLite
 
         readonly SqliteConnection inner = new SqliteConnection();
         string connectionString = "";
-        bool foreignKeys;
 
         public SQLiteConnection() { }
         public SQLiteConnection(string connectionString) { ConnectionString = connectionString; }
@@ -53,7 +52,6 @@ namespace System.Data.SQLite
                 foreach (var key in PassedKeys)
                     if (all.ContainsKey(key)) passed[key] = all[key];
                 inner.ConnectionString = passed.ConnectionString;
-                foreignKeys = SQLiteConvert.ToBoolean(FindKey(all, "Foreign Keys", "False"));
                 connectionString = value ?? "";
             }
         }
@@ -69,8 +67,6 @@ namespace System.Data.SQLite
         public override void Open()
         {
             inner.Open();
-            if (foreignKeys)
-                using (var cmd = new SqliteCommand("PRAGMA foreign_keys = ON", inner)) cmd.ExecuteNonQuery();
             OnStateChange(new StateChangeEventArgs(ConnectionState.Closed, ConnectionState.Open));
         }
 
