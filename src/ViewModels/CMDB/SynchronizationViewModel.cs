@@ -343,7 +343,9 @@ namespace EvteRex.ViewModels.CMDB
                         // The user item is added and returned even when no relation share exists,
                         // and the same user item can appear in the list more than once when
                         // several assets share a user.
-                        Db.TCI.Add(userCi);
+                        // An existing item is already tracked; adding it again would insert a copy.
+                        if (Db.Entry(userCi).State == EntityState.Detached)
+                            Db.TCI.Add(userCi);
                         newCis.Add(userCi);
                     }
 
@@ -464,7 +466,9 @@ namespace EvteRex.ViewModels.CMDB
 
                         // The user item is added and returned even without a relation share, and
                         // may appear more than once when several computers share a user.
-                        Db.TCI.Add(userCi);
+                        // An existing item is already tracked; adding it again would insert a copy.
+                        if (Db.Entry(userCi).State == EntityState.Detached)
+                            Db.TCI.Add(userCi);
                         newCis.Add(userCi);
                     }
 
