@@ -137,11 +137,11 @@ namespace EvteRex
             modelBuilder.Ignore<TUserSettings>();
             modelBuilder.Ignore<TUserFilter>();
             modelBuilder.Ignore<TWebservice>();
-            // A site address and texts that are not columns of their tables.
+            // A site address, and FAQ texts and counts, that are not columns of their tables.
             modelBuilder.Entity<TTicket>().Ignore(e => e.SDUrl);
+            modelBuilder.Entity<TFaq>().Ignore(e => e.ProblemDescText).Ignore(e => e.ResolutionDescText).Ignore(e => e.Rating).Ignore(e => e.Attachment).Ignore(e => e.VisitCount);
             // The database stand-in has no time type; no job reads the scheduler's time of day.
             modelBuilder.Entity<TScheduler>().Ignore(e => e.Time);
-            modelBuilder.Entity<TFaq>().Ignore(e => e.ProblemDescText).Ignore(e => e.ResolutionDescText).Ignore(e => e.Rating).Ignore(e => e.Attachment).Ignore(e => e.VisitCount);
 
             modelBuilder.Entity<TAttributeFile>().Property(e => e.Id).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
             modelBuilder.Entity<TAssetInventoryItem>().HasKey(e => e.AssetProcessId).Property(e => e.AssetProcessId).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
