@@ -35,7 +35,7 @@ namespace EvteRex.Tests
             (52, new[] { "esx" }, "INSERT INTO ESX (Id, HostName, FQDN, DateFrom, DateTo) VALUES (10, 'esx', 'esx.example', " + Dates + ")"),
             (50, new[] { "O'Brien" }, "INSERT INTO Nexpose (jmeno_zarizeni, DateFrom, DateTo) VALUES ('O''Brien', " + Dates + ")"),
             (49, new[] { "os" }, "INSERT INTO OS_Stats (ID, OS, Obdobi, DateFrom, DateTo) VALUES (11, 'os', '2024-05-01', " + Dates + ")"),
-            (51, new[] { "emp" }, "INSERT INTO SAP_Employee (employeeID, logonname, employeeNumber, DateFrom, DateTo) VALUES (12, 'emp', 1234.5, '2024-01-02 08:00:00', '2024-12-31')"),
+            (51, new[] { "emp" }, "INSERT INTO SAP_Employee (employeeID, logonname, employeeNumber, DateFrom, DateTo) VALUES (12, 'emp', 420999999.25, '2024-01-02 08:00:00', '2024-12-31')"),
             (53, new[] { "R'n'D" }, "INSERT INTO SAP_ORG (Dep, Des, DateFrom, DateTo) VALUES ('R''n''D', 'research', " + Dates + ")"),
         };
 
@@ -128,7 +128,7 @@ namespace EvteRex.Tests
                 Assert.Equal(new DateTime(2024, 1, 2), Attribute(ad1, 38).Date);
                 Assert.Equal(0, Attribute(cis.Single(c => c.Name == "ad2"), 20).Number);
                 Assert.Equal(8, Attribute(cis.Single(c => c.Name == "cpu"), 64).Number);
-                Assert.Equal(1234.5, Attribute(cis.Single(c => c.Name == "emp"), 13).Float);
+                Assert.Equal(420999999.25, Attribute(cis.Single(c => c.Name == "emp"), 13).Float);
                 Assert.Equal("research", Attribute(cis.Single(c => c.Name == "R'n'D"), 114).String);
                 Assert.Equal("jmeno_zarizeni = 'O''Brien'", cis.Single(c => c.TypeId == 50).Where);
             }
