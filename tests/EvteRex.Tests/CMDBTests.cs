@@ -247,8 +247,11 @@ namespace EvteRex.Tests
                 var bob = new TUser { Name = "Bob", Surname = "Ray" };
                 var existing = db.TCI.Add(new TCI { Name = "Bob's", Type = userType, User = bob });
                 var domain = new TDomain { Name = "corp" };
-                db.TComputer.Add(new TComputer { Name = "PC-1", TDomain = domain, ComputerShares = { new TComputerShare { User = new TUser { Name = "Ann", Surname = "Lee" } } } });
-                var room = db.TAsset.Add(new TAsset { Children = { new TAsset { AssetShares = { new TAssetShare { User = bob } } } } });
+                // Ann and Cy have no item yet and each shares two sources of one run.
+                TUser ann = new TUser { Name = "Ann", Surname = "Lee" }, cy = new TUser { Name = "Cy", Surname = "Fox" };
+                db.TComputer.AddRange(new[] { "PC-1", "PC-2" }.Select(n => new TComputer { Name = n, TDomain = domain, ComputerShares = { new TComputerShare { User = ann } } }));
+                var room = db.TAsset.Add(new TAsset { Children = { new TAsset { AssetShares = { new TAssetShare { User = bob } } },
+                    new TAsset { AssetShares = { new TAssetShare { User = cy } } }, new TAsset { AssetShares = { new TAssetShare { User = cy } } } } });
                 db.SaveChanges();
                 existingId = existing.Id;
                 db.TCISynchronisation.AddRange(new[] { new TCISynchronisation { SourceType = EnumCiSynchronisationType.Computer, CiType = pcType, UserCiType = userType, DomainId = domain.Id },
@@ -259,11 +262,11 @@ namespace EvteRex.Tests
                 new SynchronizationViewModel(db).GetNewCisForSynchronization();
             using (var db = TestDatabase.Open(path))
             {
-                var forward = db.TCI.Single(x => x.Name == "PC-1").Relation1.Single();
-                Assert.Equal("Ann Lee", forward.CI2.Name);
-                var back = db.TCI.Single(x => x.AssetId != null).Relation2.Single();
-                Assert.Equal(existingId, back.CI1Id);
-                Assert.Equal(4, db.TCI.Count());
+                var forward = db.TCI.Single(x => x.Name == "Ann Lee").Relation2;
+                Assert.Equal(new[] { "PC-1", "PC-2" }, forward.Select(r => r.CI1.Name).OrderBy(n => n));
+                Assert.NotNull(db.TCI.Find(existingId).Relation1.Single().CI2.AssetId);
+                Assert.Equal(2, db.TCI.Single(x => x.Name == "Cy Fox").Relation1.Count(r => r.CI2.AssetId != null));
+                Assert.Equal(8, db.TCI.Count());
             }
         }
     }

@@ -304,9 +304,10 @@ namespace EvteRex.ViewModels.CMDB
                     {
                         TUser user = asset.AssetShares.First().User;
 
-                        // Reuses an existing item of the user type for this user when one exists,
-                        // otherwise a new one is built.
-                        TCI userCi = Db.TCI.FirstOrDefault(x => x.UserId == user.Id && x.TypeId == sync.UserCiTypeId);
+                        // Reuses an item of the user type for this user made earlier in this run
+                        // or saved before, otherwise a new one is built.
+                        TCI userCi = Db.TCI.Local.FirstOrDefault(x => x.UserId == user.Id && x.TypeId == sync.UserCiTypeId)
+                            ?? Db.TCI.FirstOrDefault(x => x.UserId == user.Id && x.TypeId == sync.UserCiTypeId);
 
                         if (userCi == null)
                         {
@@ -430,8 +431,10 @@ namespace EvteRex.ViewModels.CMDB
                     {
                         TUser user = c.ComputerShares.First().User;
 
-                        // Reuses an existing item of the user type for this user when one exists.
-                        TCI userCi = Db.TCI.FirstOrDefault(x => x.UserId == user.Id && x.TypeId == sync.UserCiTypeId);
+                        // Reuses an item of the user type for this user made earlier in this run
+                        // or saved before.
+                        TCI userCi = Db.TCI.Local.FirstOrDefault(x => x.UserId == user.Id && x.TypeId == sync.UserCiTypeId)
+                            ?? Db.TCI.FirstOrDefault(x => x.UserId == user.Id && x.TypeId == sync.UserCiTypeId);
 
                         if(userCi == null)
                         {
