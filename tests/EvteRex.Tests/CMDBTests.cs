@@ -118,7 +118,7 @@ namespace EvteRex.Tests
             using (var db = TestDatabase.Open(path))
             {
                 var ci = db.TCI.Single(x => x.Id == incompleteId);
-                Assert.Equal(EnumCIFlags.AutoSynchronization, ci.Flags);
+                Assert.Equal(EnumCIFlags.Baseline | EnumCIFlags.AutoSynchronization, ci.Flags);
                 Assert.Equal(new[] { "kept", "typed" }, ci.Attributes.OrderBy(x => x.Id).Select(x => x.String));
                 Assert.All(ci.Attributes, x => Assert.Equal(x.AttributeTypeShare.AttributeTypeId, x.AttributeTypeId));
                 Assert.Equal(EnumCIFlags.Inactive | EnumCIFlags.AutoSynchronization, db.TCI.Single(x => x.Id == otherId).Flags);

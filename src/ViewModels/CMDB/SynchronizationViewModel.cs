@@ -83,9 +83,8 @@ namespace EvteRex.ViewModels.CMDB
             {
                 if(Ci.Type.Flags.Value.HasFlag(CITypeFlags.AutoSynchronization))
                 {
-                    // Assigns exactly AutoSynchronization, so any other flags already on the item
-                    // are replaced, not combined.
-                    Ci.Flags = EnumCIFlags.AutoSynchronization;
+                    // Adds AutoSynchronization to the flags already on the item.
+                    Ci.Flags = Ci.Flags.GetValueOrDefault() | EnumCIFlags.AutoSynchronization;
                 }
             }
 
