@@ -146,8 +146,8 @@ namespace EvteRex
             modelBuilder.Entity<TAttributeFile>().Property(e => e.Id).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
             modelBuilder.Entity<TAssetInventoryItem>().HasKey(e => e.AssetProcessId).Property(e => e.AssetProcessId).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
 
-            // Assets and their attributes. AssetId of an attribute holds its owner, an asset or a
-            // process; RealAssetId and RealProcessId tell which one it is.
+            // Assets and their attributes. AssetId of an attribute holds its asset, also for an
+            // attribute of one of its processes; RealAssetId and RealProcessId tell the owner.
             modelBuilder.Entity<TAsset>().HasOptional(e => e.Parent).WithMany(e => e.Children).HasForeignKey(e => e.ParentId);
             modelBuilder.Entity<TAsset>().HasOptional(e => e.AssetType).WithMany().HasForeignKey(e => e.AssetTypeId);
             modelBuilder.Entity<TAsset>().HasMany(e => e.CIs).WithOptional().HasForeignKey(e => e.AssetId);

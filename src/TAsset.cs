@@ -378,8 +378,9 @@ namespace EvteRex
                     return;
 
                 this.Parent_Value = value;
-                // The path depends on the parent, so HierarchicalName is announced before Parent
-                // itself.
+                // The path depends on the parent, so the cached path is cleared and
+                // HierarchicalName is announced before Parent itself.
+                this.hierarchicalName = null;
                 this.OnPropertyChanged(CachedPropertyChangedEventArgs.HierarchicalName);
                 this.OnPropertyChanged(CachedPropertyChangedEventArgs.Parent);
             }
@@ -514,8 +515,10 @@ namespace EvteRex
                     return;
 
                 this.Attributes_Value = value;
-                // Both names are built from Attributes, so replacing the collection announces them
-                // too. Edits inside the collection do not pass through this setter.
+                // Both names are built from Attributes, so replacing the collection clears and
+                // announces them too. Edits inside the collection do not pass through this setter.
+                this.displayName = null;
+                this.hierarchicalName = null;
                 this.OnPropertyChanged(CachedPropertyChangedEventArgs.DisplayName);
                 this.OnPropertyChanged(CachedPropertyChangedEventArgs.HierarchicalName);
                 this.OnPropertyChanged(CachedPropertyChangedEventArgs.Attributes);

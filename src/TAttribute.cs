@@ -21,13 +21,13 @@ namespace EvteRex
         {
             // If several shares match, the first in collection order decides.
             var att1 = AttributeType.AttributeShares.FirstOrDefault(y => y.AssetTypeId == Asset.AssetTypeId && y.LabelOrder != null);
-            // An attribute without a label order compares equal to any other.
+            var att2 = other.AttributeType.AttributeShares.FirstOrDefault(y => y.AssetTypeId == other.Asset.AssetTypeId && y.LabelOrder != null);
+            // An attribute without a label order sorts before one with an order and equal to
+            // another without.
             if (att1 == null)
-                return 0;
+                return att2 == null ? 0 : -1;
 
             var att1Value = att1.LabelOrder.Value;
-
-            var att2 = other.AttributeType.AttributeShares.FirstOrDefault(y => y.AssetTypeId == other.Asset.AssetTypeId && y.LabelOrder != null);
 
             // int.CompareTo(object) returns 1 for a boxed null, so when only other lacks an order,
             // this attribute sorts after it. Example: orders 1 and 3 give a negative result,

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
 using EvteRex.ViewModels.Asset;
@@ -55,6 +56,12 @@ INSERT INTO TAttributeFile (Id, Name, AttributeId) VALUES (5, 'old.txt', 31);");
                 Assert.Equal(4, lamp.Id);
                 Assert.Equal("Shelf 2 Lamp", lamp.DisplayName);
                 Assert.Equal(@"Hotel\Room B Desk\Shelf 2 Lamp", lamp.HierarchicalName);
+                // A new parent or a new attribute list builds the names again.
+                lamp.Parent = vm.GetAssetById(1);
+                Assert.Equal(@"Hotel\Shelf 2 Lamp", lamp.HierarchicalName);
+                lamp.Attributes = new ObservableCollection<TAttribute>(lamp.Attributes.Where(x => x.Id != 41));
+                Assert.Equal("Lamp", lamp.DisplayName);
+                Assert.Equal(@"Hotel\Lamp", lamp.HierarchicalName);
                 Assert.Null(vm.GetAssetByBarcode("nope"));
                 // A matching value under a type that is not a barcode type does not count.
                 Assert.Null(vm.GetAssetByBarcode("hidden"));
@@ -75,6 +82,9 @@ INSERT INTO TAttributeFile (Id, Name, AttributeId) VALUES (5, 'old.txt', 31);");
                     // Date, Number, Boolean (2 is true), Float, File (no text), Text; "hidden" has
                     // no share on this asset type and the barcode has label order 0.
                     Assert.Equal("01/02/2020 13:45:00 42 True 1.5  Printer", device.DisplayName);
+                    // "hidden" has no label order, so it sorts before "Printer" either way round.
+                    TAttribute hidden = device.Attributes.Single(x => x.Id == 36), printer = device.Attributes.Single(x => x.Id == 30);
+                    Assert.Equal(new[] { -1, 1 }, new[] { Math.Sign(hidden.CompareTo(printer)), Math.Sign(printer.CompareTo(hidden)) });
                 }
             }
             finally
@@ -176,7 +186,7 @@ INSERT INTO TAttributeFile (Id, Name, AttributeId) VALUES (5, 'old.txt', 31);");
                 int id = processes[0].Id;
                 var attributes = db.TAttribute.Where(x => x.RealProcessId == id).OrderBy(x => x.AttributeTypeId).ToList();
                 Assert.Equal(new int?[] { 5, 6 }, attributes.Select(x => x.AttributeTypeId));
-                Assert.All(attributes, a => Assert.Equal(id, a.AssetId));
+                Assert.All(attributes, a => Assert.Equal(3, a.AssetId));
             }
         }
     }

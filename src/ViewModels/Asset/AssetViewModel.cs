@@ -196,7 +196,7 @@ namespace EvteRex.ViewModels.Asset
                 EvteRex.TAttribute attribute = new EvteRex.TAttribute
                 {
                     AttributeTypeId = share.AttributeTypeId,
-                    AssetId = process.Id,
+                    AssetId = asset.Id,
                     RealProcessId = process.Id
 
                 };
