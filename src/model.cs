@@ -52,7 +52,7 @@ namespace EvteRex
             {
                 if (Point.Equals(this.Position, value))
                     return;
-                if (value.X != 0.0 && value.Y != 0.0)
+                if (value.X != 0.0 || value.Y != 0.0)
                 {
                     this.PositionX = value.X;
                     this.PositionY = value.Y;

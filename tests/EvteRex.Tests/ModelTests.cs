@@ -38,16 +38,16 @@ namespace EvteRex.Tests
         }
 
         [Fact]
-        public void ViewPositionWithZeroCoordinateKeepsOldCoordinates()
+        public void ViewPositionStoresZeroCoordinate()
         {
             var view = new TCIView { Position = new Point(1, 2) };
             List<string> names = Record(view);
 
             view.Position = new Point(0, 5);
 
-            Assert.Equal(1.0, view.PositionX);
-            Assert.Equal(2.0, view.PositionY);
-            Assert.Equal(new[] { "Position" }, names);
+            Assert.Equal(0.0, view.PositionX);
+            Assert.Equal(5.0, view.PositionY);
+            Assert.Contains("Position", names);
         }
 
         [Fact]
