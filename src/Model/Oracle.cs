@@ -10,12 +10,15 @@ namespace EvteRex.Model
     /// </summary>
     public class Oracle : System.Data.Entity.DbContext
     {
-        public Oracle() : base("name=Oracle")
+        static Oracle()
         {
-            // The interceptor is registered globally each time a context is constructed, so
-            // registrations accumulate.
+            // The interceptor is registered globally, once, before the first context is built.
             System.Data.Entity.Infrastructure.Interception.DbInterception.Add(new
 ReplaceSchemaInterceptor("SELRIRO105A"));
+        }
+
+        public Oracle() : base("name=Oracle")
+        {
         }
 
     }
