@@ -13,7 +13,7 @@ public class TResolution
       // Reading goes through the shared body helper, but writing encodes directly with the default
       // code page. Both sides need to agree for text to round trip.
       get { return Utils.Utils.GetObjectBody(Body); }
-      set { Body = System.Text.Encoding.Default.GetBytes(value); }
+      set { Body = value == null ? null : System.Text.Encoding.Default.GetBytes(value); }
     }
 
     public Nullable<System.DateTime> Date { get; set; }

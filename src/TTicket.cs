@@ -22,7 +22,7 @@ namespace EvteRex
         // Decoded through the same helper that resolutions use. The setter encodes with the
         // default code page, so characters outside that code page are lost when saved.
         get { return Utils.Utils.GetObjectBody(Body); }
-        set { Body = System.Text.Encoding.Default.GetBytes(value); }
+        set { Body = value == null ? null : System.Text.Encoding.Default.GetBytes(value); }
     }
 
     /// <summary>
