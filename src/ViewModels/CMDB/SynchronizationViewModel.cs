@@ -119,20 +119,19 @@ namespace EvteRex.ViewModels.CMDB
         public void SyncCI(TCI Ci, bool bForce = false)
         {
 
-            // Uses the non-short-circuit '|', so both sides are always evaluated. The early return
-            // only happens when the item has no source ids and either lacks the auto flag or
-            // bForce is true; otherwise all attributes are processed.
-            if((Ci.Flags == null || !Ci.Flags.Value.HasFlag(EnumCIFlags.AutoSynchronization)) | bForce)
+            // An item without the auto flag is synchronized only when bForce is true, and an item
+            // with no source ids never.
+            if((Ci.Flags == null || !Ci.Flags.Value.HasFlag(EnumCIFlags.AutoSynchronization)) && !bForce)
+                return;
+
+            if(Ci.ComputerId == null &&
+               Ci.AssetId == null && 
+               Ci.ProductId == null &&
+               Ci.UserId == null &&
+               Ci.AddressBookId == null &&
+               Ci.ContractId == null)
             {
-                if(Ci.ComputerId == null &&
-                   Ci.AssetId == null && 
-                   Ci.ProductId == null &&
-                   Ci.UserId == null &&
-                   Ci.AddressBookId == null &&
-                   Ci.ContractId == null)
-                {
-                    return;
-                }
+                return;
             }
 
 
