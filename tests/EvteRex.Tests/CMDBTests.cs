@@ -250,6 +250,7 @@ namespace EvteRex.Tests
                 // Ann and Cy have no item yet and each shares two sources of one run.
                 TUser ann = new TUser { Name = "Ann", Surname = "Lee" }, cy = new TUser { Name = "Cy", Surname = "Fox" };
                 db.TComputer.AddRange(new[] { "PC-1", "PC-2" }.Select(n => new TComputer { Name = n, TDomain = domain, ComputerShares = { new TComputerShare { User = ann } } }));
+                db.TComputer.Add(new TComputer { Name = "PC-3", TDomain = domain, ComputerShares = { new TComputerShare { User = bob } } });
                 var room = db.TAsset.Add(new TAsset { Children = { new TAsset { AssetShares = { new TAssetShare { User = bob } } },
                     new TAsset { AssetShares = { new TAssetShare { User = cy } } }, new TAsset { AssetShares = { new TAssetShare { User = cy } } } } });
                 db.SaveChanges();
@@ -265,8 +266,9 @@ namespace EvteRex.Tests
                 var forward = db.TCI.Single(x => x.Name == "Ann Lee").Relation2;
                 Assert.Equal(new[] { "PC-1", "PC-2" }, forward.Select(r => r.CI1.Name).OrderBy(n => n));
                 Assert.NotNull(db.TCI.Find(existingId).Relation1.Single().CI2.AssetId);
+                Assert.Equal("PC-3", db.TCI.Find(existingId).Relation2.Single().CI1.Name);
                 Assert.Equal(2, db.TCI.Single(x => x.Name == "Cy Fox").Relation1.Count(r => r.CI2.AssetId != null));
-                Assert.Equal(8, db.TCI.Count());
+                Assert.Equal(9, db.TCI.Count());
             }
         }
     }
