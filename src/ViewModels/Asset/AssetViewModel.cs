@@ -25,11 +25,11 @@ namespace EvteRex.ViewModels.Asset
         /// </summary>
         public EvteRex.TAsset GetAssetByBarcode(string sBarcode)
         {
-            var deployment = Db.TAttribute.Include("Asset").FirstOrDefault(x => x.String == sBarcode && Db.TBarcodeSettings.Any(y => y.Number == x.AttributeTypeId));
+            var attribute = Db.TAttribute.Include("Asset").FirstOrDefault(x => x.String == sBarcode && Db.TBarcodeSettings.Any(y => y.Number == x.AttributeTypeId));
 
-            if (deployment != null)
+            if (attribute != null)
             {
-                return deployment.Asset;
+                return attribute.Asset;
 
             }
             return null;
