@@ -492,8 +492,7 @@ namespace EvteRex.ViewModels.CMDB
         {
             att.String = assetAtt.String;
             att.Number = assetAtt.Number;
-            // Converts the asset value to double, keeping null as null.
-            att.Float = assetAtt.Float == null ? (double?)null : Convert.ToDouble(assetAtt.Float.Value);
+            att.Float = assetAtt.Float;
             att.Date = assetAtt.Date;
         }
 
